@@ -388,6 +388,10 @@ public class MainMenu: MonoBehaviour
 							// loaded, so those taps still reset life, aim and bullets.
 							control_look.aimflag = 0;
 							control_look.life=16;
+							// The pick carries into the game only once it is bought.
+							if(islock(flaggun)==0){
+								animations.gunflag=flaggun;
+							}
 							// These bullet counts match the CLIPS numbers shown for weapons 0..3
 							// in OnGUI.
 							if(animations.gunflag==0){

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Helicopter that rises for its whole life, since stmove is reset to 0 in Start and never raised,
-/// and spins two rotor parts each frame.
+/// Helicopter that rises for its first 300 frames, counted by stmove from 0 in Start, and spins
+/// two rotor parts each frame.
 /// </summary>
 public class moveplane : MonoBehaviour
 {
@@ -24,6 +24,7 @@ void Update () {
 if(stmove<300){
 transform.Translate(Vector3.up*1*Time.deltaTime);
 }
+stmove++;
 // Rotation is per frame, not scaled by deltaTime, so rotor speed follows frame rate.
 flya.transform.Rotate(new Vector3(0,0,7));
 flyb.transform.Rotate(new Vector3(0,0,4));
