@@ -191,7 +191,7 @@ public class GameTests
 		Play.Run("tap 28 100");
 		Assert.Equal(190, control_look.movedd);
 		Play.Run("tap 900 350");
-		Assert.Contains("camera: Camera", Play.Run("show"));
+		Assert.Contains("camera: Camera" + System.Environment.NewLine, Play.Run("show"));
 		animations.gunflag = 0;
 		Play.Run("tap 900 350");
 		Assert.Equal(0, control_look.aimflag);
