@@ -674,21 +674,18 @@ GUI.DrawTexture(new Rect(16+6*scal-15*scal,Screen.height/2-65*scal+control_look.
 }
 
 /// <summary>
-/// Advances the timer every other frame, counts how long all soldiers stay dead, and starts the
-/// next wave.
+/// Advances the timer once a frame, counts how long all soldiers stay dead, and starts the next
+/// wave.
 /// </summary>
 void relife(){
 
 if(dead_amery<=320){
 if(wave<=2){
-if(control_look.life>0&&control_look.fl==0){
+// Every soldier calls this each frame; only Charactera counts, so the timer keeps to the frames.
+if(control_look.life>0&&transform.name.Equals("Charactera")){
 time=time+1;
 }
 hadpass=0;
-control_look.fl++;
-if(control_look.fl>=2){
-control_look.fl=0;
-}
 }
 }
 

@@ -15,7 +15,6 @@ public class control_look : MonoBehaviour
 	/// </summary>
 	public static int hitlab;
 	public static int flag;
-	public static int fl;
 	/// <summary>
 	/// Offset of the slider's knob from the top of its strip, 0 to 95 background pixels times the
 	/// scale: the range EnemyCharacter's zoom divides by.

@@ -164,7 +164,10 @@ public class GameTests
 	{
 		Play.Fresh();
 		Play.ToGame(0);
-		Play.Run("wait 59");
+		int start = EnemyCharacter.time;
+		Play.Run("wait 120");
+		// One count a frame, however many soldiers there are.
+		Assert.Equal(start + 120, EnemyCharacter.time);
 		Assert.True(Play.Drew("times") && Play.Drew("00:02") && Play.Drew("map") && Play.Drew("obj") && Play.Drew("me") && Play.Drew("3/3"));
 		EnemyCharacter.time = 36000;
 		Play.Run("wait 1");
