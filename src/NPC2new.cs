@@ -690,9 +690,12 @@ hadpass=0;
 }
 
 
-// Any living soldier resets the counter, so dead_amery only climbs while this soldier is dead.
+// Only Charactera counts and any living soldier resets the counter, so dead_amery counts the
+// frames in which every soldier is dead.
 if(npcarry[0].life<0&&gamemode==0){
+if(transform.name.Equals("Charactera")){
 dead_amery=dead_amery+1;
+}
 }else if(gamemode==0){
 dead_amery=0;
 passflag=0;

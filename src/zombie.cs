@@ -322,11 +322,14 @@ public class zombie : MonoBehaviour
 	}
 	private void zombiedead()
 	{
-		// dead_amery counts frames while this enemy is dead, but any living enemy resets it to 0
-		// in the same frame; after more than 300 such counts the enemy respawns.
+		// Only FemaleZombie counts and any living enemy resets dead_amery to 0, so it counts the
+		// frames in which every enemy is dead; after more than 300 of them the enemy respawns.
 		if(this.zombienpc[0] < 0 && EnemyCharacter.gamemode == 1)
 		{
-			EnemyCharacter.dead_amery++;
+			if(base.transform.name.Equals("FemaleZombie"))
+			{
+				EnemyCharacter.dead_amery++;
+			}
 		}
 		else if(EnemyCharacter.gamemode == 1)
 		{

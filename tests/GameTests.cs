@@ -124,6 +124,11 @@ public class GameTests
 		Play.Run("tap 900 450", "wait 1");
 		Assert.True(Play.Get<Animation>("FemaleZombie").IsPlaying("fallBack"));
 		Assert.Equal(1, EnemyCharacter.kill);
+		// Back after 300 frames with every zombie dead, however many there are.
+		Play.Run("wait 290");
+		Assert.False(Play.Drew("obj"));
+		Play.Run("wait 10");
+		Assert.True(Play.Drew("obj"));
 	}
 
 	[Fact]
@@ -134,7 +139,11 @@ public class GameTests
 		for (int wave = 1; wave <= 3; wave++)
 		{
 			foreach (var name in new[] { "Charactera", "Characterb" }) Play.Get<EnemyCharacter>(name).npcarry[0].life = -1;
-			Play.Run("wait 80");
+			// 300 frames, however many soldiers lie dead.
+			Play.Run("wait 300");
+			Assert.True(Play.Get<EnemyCharacter>("Charactera").npcarry[0].life < 0);
+			Assert.False(Play.Drew("PASS!"));
+			Play.Run("wait 11");
 			if (wave < 3) Assert.Contains(Host.drawn, d => d.what == $"WAVE {wave + 1}");
 		}
 		Assert.Equal(2, EnemyCharacter.wave);
