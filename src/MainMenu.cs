@@ -828,7 +828,7 @@ public class MainMenu: MonoBehaviour
 
 
 				// Map thumbnails are 120 px wide at a 128 px pitch starting at x 4, so the four
-				// slots end at 124, 244, 364 and 484 background px. Each test checks from x 0 up
+				// slots end at 124, 252, 380 and 508 background px. Each test checks from x 0 up
 				// to a slot's end, so a tap in a gap between thumbnails counts as the next slot.
 				if (noaction >=3){
 					for (int i = 0; i < Input.touchCount; i++) {
@@ -839,13 +839,13 @@ public class MainMenu: MonoBehaviour
 										sound.button=1;
 										scenekind = 0;
 
-									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 240 * ScreenScaleX) {
+									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 128 * ScreenScaleX + 120 * ScreenScaleX) {
 										scenekind = 1;
 										sound.button=1;
-									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 360 * ScreenScaleX) {
+									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 128 * ScreenScaleX * 2 + 120 * ScreenScaleX) {
 										scenekind = 2;
 										sound.button=1;
-									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 480 * ScreenScaleX) {
+									} else if (Input.GetTouch (i).position.x < 64 * ScreenScaleX - 60 * ScreenScaleX + 128 * ScreenScaleX * 3 + 120 * ScreenScaleX) {
 										scenekind = 3;
 										sound.button=1;
 									}
