@@ -272,14 +272,12 @@ public class MainMenu: MonoBehaviour
 			if (lever == 2)
 			{
 
+				// The drag ends wherever the finger lifts, in the strip or not.
 				if (Input.GetTouch(0).phase == TouchPhase.Ended)
 				{
-					if (Input.GetTouch(0).position.x < 145 * ScreenScaleX)
+					if (operate == 1)
 					{
-						if (operate == 1)
-						{
-							operate = 0;
-						}
+						operate = 0;
 					}
 
 				}
