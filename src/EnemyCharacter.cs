@@ -182,7 +182,7 @@ npcarry[0].life=-1;
 }
 
 
-Vector3 origin=transform.position+new Vector3(0,0,0);
+Vector3 origin=transform.position;
 offset=(camera.transform.position-origin);
 
 // Line-of-sight test toward the camera; sets ishit, which gates whether this soldier's shot can
@@ -196,12 +196,6 @@ transform.LookAt(camera.transform.position);
 detecthitnpc();
 playanimator();
 reader.SetPosition(0,transform.position+new Vector3(0,2.5f,0));
-
-Vector3 ray=camera.transform.TransformDirection(Vector3.right);
-
-Vector3 ray_perolation = camera.transform.position + ray*(6);
-Vector3 ray_normal = ray_perolation - ray;
-Vector3 ray_a = ray_normal.normalized;;
 
 Vector3 local_source= camera.ScreenToWorldPoint(new Vector3(Screen.width*(0.5f+0.4f*npcarry[0].attack_per),80+50*npcarry[0].attack_per,10));
 
@@ -254,9 +248,7 @@ npcarry[0].attack=0;
 
 cameranum++;
 
-Vector3 temp=hits;
-Vector2 pos=new Vector2(Screen.width/2,Screen.height/2);
-Vector3 toHit=temp-camera.transform.position;
+Vector3 toHit=hits-camera.transform.position;
 
 int px=10;
 if(MainMenu.lookdis==1){
@@ -265,9 +257,9 @@ px=20;
 
 // Scope zoom distance from the slider offset movedd; capped at 70% of the distance to the aimed
 // point so camera1 never reaches it.
-d=5+control_look.movedd*1f/(130*scal-35*scal)*(px);
-if(d>=(temp-camera.transform.position).magnitude*0.7f){
-d=(temp-camera.transform.position).magnitude*0.7f;
+d=5+control_look.movedd/(130*scal-35*scal)*px;
+if(d>=(hits-camera.transform.position).magnitude*0.7f){
+d=(hits-camera.transform.position).magnitude*0.7f;
 }
 
 camera1.transform.position=camera.transform.position+toHit.normalized*d;
@@ -553,7 +545,7 @@ void detecthitnpc(){
 RaycastHit shotgun;
 Vector2 pos=new Vector2(Screen.width/2,Screen.height/2);
 Camera camera_a;
-if(camera.isActiveAndEnabled==true){
+if(camera.isActiveAndEnabled){
 camera_a=camera;
 }else{
 camera_a=camera1;

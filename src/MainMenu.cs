@@ -150,8 +150,8 @@ public class MainMenu: MonoBehaviour
 	   play = (Texture2D)Resources.Load("play");
 		exit=(Texture2D)Resources.Load("dig");
 		// Example: a 1920 px screen with a 960 px background gives 2.0.
-		ScreenScaleX= Screen.width*1f/(GameBackground.width*1f); 
-		ExitScale=Screen.width*1f/(exit.width*1f)*0.5f; 
+		ScreenScaleX= Screen.width*1f/GameBackground.width; 
+		ExitScale=Screen.width*1f/exit.width*0.5f; 
 
          scenea =(Texture2D) Resources.Load("scenea");
          sceneb = (Texture2D)Resources.Load("sceneb");
@@ -969,10 +969,8 @@ public class MainMenu: MonoBehaviour
 				GUI.DrawTexture (new Rect (10, 10 * ScreenScaleX, back.width * ScreenScaleX / 2, back.height * ScreenScaleX / 2), back, ScaleMode.StretchToFill);
 
 
-		     	// The 145-width value is replaced right away. Stat rows are placed against the
-		     	// 200-width entry height.
-		     	float gunh=guna.height*1f/guna.width*145*ScreenScaleX;
-				 gunh=guna.height*1f/guna.width*200*ScreenScaleX;
+		     	// Stat rows are placed against the 200-width entry height.
+				float gunh=guna.height*1f/guna.width*200*ScreenScaleX;
 
 				// Model order differs from the index: flaggun 0 shows gundd and 3 shows gunaa.
 				if (flaggun == 0) {

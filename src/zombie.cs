@@ -110,7 +110,7 @@ public class zombie : MonoBehaviour
 			}
 			// Range(0, 3) returns 0 to 2, so attack1 is chosen with a chance of one in three and
 			// attack2 with two in three.
-			if(this.zombienpc[0] >= 0 && Vector3.Distance(base.transform.position, this.b) < (float)this.distance_attack && this.zombienpc[1] == 0)
+			if(this.zombienpc[0] >= 0 && Vector3.Distance(base.transform.position, this.b) < this.distance_attack && this.zombienpc[1] == 0)
 			{
 				int num = UnityEngine.Random.Range(0, 3);
 				if(num == 0)
@@ -157,7 +157,7 @@ public class zombie : MonoBehaviour
 			}
 			// Offset points from the enemy toward the main camera and is used as the chase
 			// direction.
-			Vector3 a = base.transform.position + new Vector3(0f, 0f, 0f);
+			Vector3 a = base.transform.position;
 			this.offset = -a + zombie.camera.transform.position;
 			this.DectRact(a, this.offset.normalized);
 		}
@@ -185,7 +185,7 @@ public class zombie : MonoBehaviour
 		this.dir.y = 0f;
 		this.dir.z = 0f;
 		zombie.hitnames = "null";
-		if(this.zombienpc[0] >= 0 && Vector3.Distance(base.transform.position, this.b) >= (float)this.distance_attack)
+		if(this.zombienpc[0] >= 0 && Vector3.Distance(base.transform.position, this.b) >= this.distance_attack)
 		{
 			// SimpleMove is called twice in the same frame.
 			this.characterController.SimpleMove(direction.normalized * 2f);
@@ -202,7 +202,7 @@ public class zombie : MonoBehaviour
 	{
 		// Casts a ray from the screen centre of the active camera, temporarily moved to
 		// EnemyCharacter.camera's position, and restores that position afterward.
-		Vector2 position = new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2));
+		Vector2 position = new Vector2(Screen.width / 2, Screen.height / 2);
 		Camera camera;
 		if (zombie.camera.isActiveAndEnabled)
 		{
@@ -375,12 +375,11 @@ public class zombie : MonoBehaviour
 		// is 0 to 4. On map 1, x is shifted by 0, 2, 4, 6 or 8.
 		if(MainMenu.scenekind == 0f)
 		{
-			int num = UnityEngine.Random.Range(0, 5);
-			base.transform.position = this.per[num] + new Vector3((float)((UnityEngine.Random.Range(0, 5) + 2) % 5), 0f, 0f);
+			base.transform.position = this.per[UnityEngine.Random.Range(0, 5)] + new Vector3((UnityEngine.Random.Range(0, 5) + 2) % 5, 0f, 0f);
 		}
 		else if(MainMenu.scenekind == 1f)
 		{
-			base.transform.position = this.per_ocean[UnityEngine.Random.Range(0, 5)] + new Vector3((float)(2 * UnityEngine.Random.Range(0, 5)), 0f, 0f);
+			base.transform.position = this.per_ocean[UnityEngine.Random.Range(0, 5)] + new Vector3(2 * UnityEngine.Random.Range(0, 5), 0f, 0f);
 		}
 		if(base.transform.name.Equals("FemaleZombie"))
 		{
