@@ -34,7 +34,7 @@ public npcman[] npcarry=new npcman[1];
 
 public static int cameranum;
 
-private GameObject gg;
+private GameObject muzzle;
 
 
 public static int wave;
@@ -43,13 +43,13 @@ public static  int passflag;
 public static int hadpass;
 public static int wavenum;
  
-private GameObject flood;
+private GameObject blood;
 
 public static int dead_amery;
 
 public int headhit;
 
-private LineRenderer reader;
+private LineRenderer tracer;
 private string hitname = "";
 private RaycastHit hit;
 private Ray ray;
@@ -103,9 +103,9 @@ currentAnimator=GetComponent<Animator>();
 camera=GameObject.Find("Camera").GetComponent<Camera>();
 camera1=GameObject.Find("Camera/Camera1").GetComponent<Camera>();
 camera1.enabled=false;
-flood=GameObject.Find("Blood_Explosion");
+blood=GameObject.Find("Blood_Explosion");
 
-gg=GameObject.Find(transform.name+"/Root/Hips/Spine/Spine1/RightShoulder/RightArm/RightForeArm/RightHand/RifleBase/MuzzleFlash");
+muzzle=GameObject.Find(transform.name+"/Root/Hips/Spine/Spine1/RightShoulder/RightArm/RightForeArm/RightHand/RifleBase/MuzzleFlash");
 
 characterController=GetComponent<CharacterController>();
 
@@ -118,12 +118,12 @@ npcarry[0].initialPosition=transform.position;
 // pixels up.
 npcarry[0].attack_per=Random.Range(0,2);
 
-reader=GetComponent<LineRenderer>();
-reader.SetVertexCount(2);
-reader.SetWidth(0.3f,0.3f);
+tracer=GetComponent<LineRenderer>();
+tracer.SetVertexCount(2);
+tracer.SetWidth(0.3f,0.3f);
 
-reader.SetColors(Color.red,Color.yellow);
-reader.SetPosition(0,transform.position);
+tracer.SetColors(Color.red,Color.yellow);
+tracer.SetPosition(0,transform.position);
 
 // Saved level key depends on scene and mode: lever, leverz, lever1 or lever1z.
 if(MainMenu.scenekind==0){
@@ -195,11 +195,11 @@ transform.LookAt(camera.transform.position);
 }
 detecthitnpc();
 playanimator();
-reader.SetPosition(0,transform.position+new Vector3(0,2.5f,0));
+tracer.SetPosition(0,transform.position+new Vector3(0,2.5f,0));
 
 Vector3 local_source= camera.ScreenToWorldPoint(new Vector3(Screen.width*(0.5f+0.4f*npcarry[0].attack_per),80+50*npcarry[0].attack_per,10));
 
-reader.SetPosition(1,local_source);
+tracer.SetPosition(1,local_source);
 
 // headhit cycles 0, 1, 2: 1 arms a hit, the check below clears it to 0 when no shot is active, and
 // 2 keeps one burst from costing more than one life.
@@ -209,8 +209,8 @@ headhit=1;
 // Hides the tracer and cancels the hit unless the soldier is firing, alive, has sight and the
 // player lives.
 if((npcarry[0].attack==0||npcarry[0].life<0||ishit==0||control_look.life<=0)){
-reader.SetPosition(0,new Vector3(1000,1000,1000));
-reader.SetPosition(1,new Vector3(1000,1000,1000));
+tracer.SetPosition(0,new Vector3(1000,1000,1000));
+tracer.SetPosition(1,new Vector3(1000,1000,1000));
 headhit=0;
 }
 
@@ -236,7 +236,7 @@ if(npcarry[0].attack==0){
 int ran=Random.Range(0,70);
 if(ran==10&&npcarry[0].bullets>=0){
 npcarry[0].attack=1;
-gg.GetComponent<ParticleSystem>().Play();
+muzzle.GetComponent<ParticleSystem>().Play();
 npcarry[0].bullets--;
 }
 }else{
@@ -390,19 +390,19 @@ wavenum=0;
 }
 TConfig.fontSize=(int)(32*MainMenu.ScreenScaleX);
 
-int t1;
-int t2;
+int minutes;
+int seconds;
 
-string _temp1 = string.Empty;
-string _temp2 = string.Empty;
+string minutepad = string.Empty;
+string secondpad = string.Empty;
 // time is in frames: time/60/60 gives minutes and time/60%60 gives seconds, e.g. 4500 gives 01:15.
-t1=time/60/60;
-t2=time/60%60;
-if(t1<=9){
-_temp1 = "0";
+minutes=time/60/60;
+seconds=time/60%60;
+if(minutes<=9){
+minutepad = "0";
 }
-if(t2<=9){
-_temp2 = "0";
+if(seconds<=9){
+secondpad = "0";
 }
 TConfig.alignment = TextAnchor.MiddleLeft;
 
@@ -411,7 +411,7 @@ if(transform.name.Equals("Charactera")){
 GUI.DrawTexture(new Rect(Screen.width/2-90*MainMenu.ScreenScaleX,20*MainMenu.ScreenScaleX-30*MainMenu.ScreenScaleX+20,200*MainMenu.ScreenScaleX,60*MainMenu.ScreenScaleX),control_look.times,ScaleMode.ScaleToFit);
 
 }
-GUI.Button (new Rect (Screen.width/2,20*MainMenu.ScreenScaleX,40,40),_temp1+t1+":"+_temp2+t2,TConfig);
+GUI.Button (new Rect (Screen.width/2,20*MainMenu.ScreenScaleX,40,40),minutepad+minutes+":"+secondpad+seconds,TConfig);
 
 // Pass screen shows once every soldier has stayed dead past 300 frames on the last wave.
 if(dead_amery>310){
@@ -534,7 +534,7 @@ GUI.Button (new Rect (Screen.width/2+90*scal,Screen.height/2+100*scal-40*scal,40
 }
 }
 }
-suan();
+drawhud();
 }
 
 /// <summary>
@@ -542,7 +542,7 @@ suan();
 /// own position is put back afterwards.
 /// </summary>
 void detecthitnpc(){
-RaycastHit shotgun;
+RaycastHit shot;
 Vector2 pos=new Vector2(Screen.width/2,Screen.height/2);
 Camera camera_a;
 if(camera.isActiveAndEnabled){
@@ -551,29 +551,29 @@ camera_a=camera;
 camera_a=camera1;
 }
 
-Vector3 temp=camera_a.transform.position;
+Vector3 saved=camera_a.transform.position;
 camera_a.transform.position=camera.transform.position;
-if(Physics.Raycast(camera_a.ScreenPointToRay(pos),out shotgun,5000,(1<<8)|(1<<9))){
+if(Physics.Raycast(camera_a.ScreenPointToRay(pos),out shot,5000,(1<<8)|(1<<9))){
 
-hitname=shotgun.transform.name;
-hits=shotgun.point;
+hitname=shot.transform.name;
+hits=shot.point;
 if(hitname.Equals(npcarry[0].name)&&fired==1&&npcarry[0].life>=0){
 
-Vector3 target = shotgun.normal; 
+Vector3 target = shot.normal; 
 float step = speed * Time.deltaTime; 
 
-Vector3 rotatTowards=Vector3.RotateTowards(flood.transform.forward,target,step,0);
+Vector3 rotatTowards=Vector3.RotateTowards(blood.transform.forward,target,step,0);
 
-flood.transform.rotation=Quaternion.LookRotation(rotatTowards);
+blood.transform.rotation=Quaternion.LookRotation(rotatTowards);
 
-flood.transform.position=shotgun.point;
+blood.transform.position=shot.point;
 HitParticleEffect.havedhit=1;
 
 if(npcarry[0].life>=0){
 sound.enemy=1;
- ty=shotgun.point.y;
+ ty=shot.point.y;
   // Hits under 2 units above the feet cost 2 life; higher hits are headshots that kill at once.
-  if(shotgun.point.y-transform.position.y<2){
+  if(shot.point.y-transform.position.y<2){
   npcarry[0].state=1;
    npcarry[0].life-=2;
    MainMenu.golden=MainMenu.golden+4;
@@ -592,14 +592,14 @@ sound.enemy=1;
 }
 }
 }
-camera_a.transform.position=temp;
+camera_a.transform.position=saved;
 if(npcarry[0].life<0){
 npcarry[0].state=2;
 characterController.radius=0;
 }
 }
 
-void suan(){
+void drawhud(){
 // Minimap offset: 20 world units map to 16*scal pixels, clamped to the map radius.
 float a=-(transform.position.x-camera.transform.position.x)/20*16*scal;
 float b=(transform.position.z-camera.transform.position.z)/20*16*scal;
@@ -633,19 +633,19 @@ TConfig.alignment = TextAnchor.MiddleRight;
 TConfig.normal.textColor = new Color(1,1,1);
 TConfig.fontSize=(int)(25*MainMenu.ScreenScaleX);
 TConfig.font=font;
-int _temptext=3;
+int clips=3;
 
 if(animations.gunflag==0){
-_temptext=3;
+clips=3;
 }else if(animations.gunflag==1){
-_temptext=10;
+clips=10;
 }else if(animations.gunflag==2){
-_temptext=15;
+clips=15;
 }else{
-_temptext=20;
+clips=20;
 }
 
-GUI.Button (new Rect (Screen.width-44,Screen.height-44,40,40),"" +animations.bullets+ "/"  +_temptext,TConfig);
+GUI.Button (new Rect (Screen.width-44,Screen.height-44,40,40),"" +animations.bullets+ "/"  +clips,TConfig);
 }
 if(npcarry[0].life>=0&&control_look.life>0&&hadpass==0){
 GUI.DrawTexture(new Rect(60*scal-5*scal+a,80*scal-5*scal+b,10*scal,10*scal),control_look.obj,ScaleMode.ScaleToFit);

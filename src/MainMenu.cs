@@ -55,7 +55,7 @@ public class MainMenu: MonoBehaviour
 	public Texture2D lockd;
 	public Texture2D num;
 	public Texture2D next;
-	public Texture2D UpArrow;
+	public Texture2D prev;
 	public Texture2D exit;
 	public Texture2D counter;
 	public Texture2D zombie;
@@ -142,7 +142,7 @@ public class MainMenu: MonoBehaviour
 		zombie=(Texture2D)Resources.Load("zombie");
 		chooses=(Texture2D)Resources.Load("chooses");
 		next=(Texture2D)Resources.Load("nextlab");
-		UpArrow=(Texture2D)Resources.Load("uplab");
+		prev=(Texture2D)Resources.Load("uplab");
 	   bgac = (Texture2D)Resources.Load ("bgac");
 	   GameBackground = (Texture2D)Resources.Load("bga"); 
 		num = (Texture2D)Resources.Load ("lever");   
@@ -187,15 +187,15 @@ public class MainMenu: MonoBehaviour
      /// </summary>
      public static int getGunflag(int flag){
 
-		int[] ll=new int[4];
-		ll[0]=1;
-		ll[1]=lockgunb;
-		ll[2]=lockgunc;
-		ll[3]=lockgund;
+		int[] unlocked=new int[4];
+		unlocked[0]=1;
+		unlocked[1]=lockgunb;
+		unlocked[2]=lockgunc;
+		unlocked[3]=lockgund;
 		for(int i=0;i<4;i++){
 
 			// The +1 starts the search at the weapon after flag, and %4 wraps it back to 0.
-			if (ll [(i + flag+1)%4] == 1) {
+			if (unlocked [(i + flag+1)%4] == 1) {
 				return (i + flag+1)%4;
 			}
 		}
@@ -1000,15 +1000,15 @@ public class MainMenu: MonoBehaviour
 
 
 
-		    float golden1 = golde.height * 1f / golde.width * 42 *ScreenScaleX;
-			GUI.DrawTexture (new Rect (256*ScreenScaleX, 10*ScreenScaleX, 42 * ScreenScaleX, golden1), golde, ScaleMode.StretchToFill);
+		    float goldheight = golde.height * 1f / golde.width * 42 *ScreenScaleX;
+			GUI.DrawTexture (new Rect (256*ScreenScaleX, 10*ScreenScaleX, 42 * ScreenScaleX, goldheight), golde, ScaleMode.StretchToFill);
 			GUIStyle styles = new GUIStyle();
 			styles.normal.background = null;
 			styles.alignment = TextAnchor.LowerLeft;
 			styles.normal.textColor = new Color(1f, 1f, 1f);
 			styles.fontSize = (int)(24 * ScreenScaleX);
 			styles.font = font;
-				GUI.Button (new Rect (256*ScreenScaleX+42*ScreenScaleX, 10*ScreenScaleX+golden1/2, 40, 40), string.Empty + golden, styles);
+				GUI.Button (new Rect (256*ScreenScaleX+42*ScreenScaleX, 10*ScreenScaleX+goldheight/2, 40, 40), string.Empty + golden, styles);
 
 				int clips = 3;
 				if (flaggun == 0) {
@@ -1033,7 +1033,7 @@ public class MainMenu: MonoBehaviour
 				}
 
 				styles.alignment = TextAnchor.MiddleCenter;
-				GUI.DrawTexture (new Rect (10, Screen.height/2-next.height/2, next.width, next.height), UpArrow, ScaleMode.StretchToFill);
+				GUI.DrawTexture (new Rect (10, Screen.height/2-next.height/2, next.width, next.height), prev, ScaleMode.StretchToFill);
 				GUI.DrawTexture (new Rect (Screen.width-next.width, Screen.height/2-next.height/2, next.width, next.height), next, ScaleMode.StretchToFill);
 
 				styles.alignment = TextAnchor.MiddleRight;

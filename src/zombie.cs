@@ -21,7 +21,7 @@ public class zombie : MonoBehaviour
 	public static string hitname = string.Empty;
 	public static string hitnames;
 	private CharacterController characterController;
-	private GameObject flood;
+	private GameObject blood;
 	private float speed = 7f;
 	public static Vector3 hits;
 	private int times = 0;
@@ -59,7 +59,7 @@ public class zombie : MonoBehaviour
 			this.zombienpc[0] = 8;
 		}
 		this.characterController = base.GetComponent<CharacterController>();
-		this.flood = GameObject.Find("Blood_Explosion");
+		this.blood = GameObject.Find("Blood_Explosion");
 		zombie.camera = GameObject.Find("Camera").GetComponent<Camera>();
 		zombie.camera1 = GameObject.Find("Camera/Camera1").GetComponent<Camera>();
 		zombie.camera1.enabled = false;
@@ -112,8 +112,8 @@ public class zombie : MonoBehaviour
 			// attack2 with two in three.
 			if(this.zombienpc[0] >= 0 && Vector3.Distance(base.transform.position, this.b) < this.distance_attack && this.zombienpc[1] == 0)
 			{
-				int num = UnityEngine.Random.Range(0, 3);
-				if(num == 0)
+				int ran = UnityEngine.Random.Range(0, 3);
+				if(ran == 0)
 				{
 					this.anim.Play("attack1");
 				}
@@ -212,7 +212,7 @@ public class zombie : MonoBehaviour
 		{
 			camera = zombie.camera1;
 		}
-		Vector3 position2 = camera.transform.position;
+		Vector3 saved = camera.transform.position;
 		this.b = camera.transform.position;
 		camera.transform.position = EnemyCharacter.camera.transform.position;
 		RaycastHit raycastHit;
@@ -225,9 +225,9 @@ public class zombie : MonoBehaviour
 			{
 				Vector3 normal = raycastHit.normal;
 				float maxRadiansDelta = this.speed * Time.deltaTime;
-				Vector3 forward = Vector3.RotateTowards(this.flood.transform.forward, normal, maxRadiansDelta, 0f);
-				this.flood.transform.rotation = Quaternion.LookRotation(forward);
-				this.flood.transform.position = raycastHit.point;
+				Vector3 forward = Vector3.RotateTowards(this.blood.transform.forward, normal, maxRadiansDelta, 0f);
+				this.blood.transform.rotation = Quaternion.LookRotation(forward);
+				this.blood.transform.position = raycastHit.point;
 				HitParticleEffect.havedhit = 1;
 				if(this.zombienpc[0] >= 0)
 				{
@@ -259,7 +259,7 @@ public class zombie : MonoBehaviour
 				}
 			}
 		}
-		camera.transform.position = position2;
+		camera.transform.position = saved;
 		if(this.zombienpc[0] < 0)
 		{
 			// A zero radius keeps dead enemies from blocking movement; respawning sets it back to
@@ -269,9 +269,9 @@ public class zombie : MonoBehaviour
 	}
 	private void OnGUI()
 	{
-		this.suan();
+		this.drawhud();
 	}
-	private void suan()
+	private void drawhud()
 	{
 		if(EnemyCharacter.gamemode == 0)
 		{
@@ -279,23 +279,23 @@ public class zombie : MonoBehaviour
 		}
 		// Radar offset: 20 world units map to 16 units scaled by scal, clamped to ±16·scal. For
 		// example, 10 units east gives -8·scal. The radar centre is at (60, 80)·scal.
-		float num = -(base.transform.position.x - zombie.camera.transform.position.x) / 20f * 16f * EnemyCharacter.scal;
-		float num2 = (base.transform.position.z - zombie.camera.transform.position.z) / 20f * 16f * EnemyCharacter.scal;
-		if(num > 16f * EnemyCharacter.scal)
+		float dotx = -(base.transform.position.x - zombie.camera.transform.position.x) / 20f * 16f * EnemyCharacter.scal;
+		float doty = (base.transform.position.z - zombie.camera.transform.position.z) / 20f * 16f * EnemyCharacter.scal;
+		if(dotx > 16f * EnemyCharacter.scal)
 		{
-			num = 16f * EnemyCharacter.scal;
+			dotx = 16f * EnemyCharacter.scal;
 		}
-		if(num < -16f * EnemyCharacter.scal)
+		if(dotx < -16f * EnemyCharacter.scal)
 		{
-			num = -16f * EnemyCharacter.scal;
+			dotx = -16f * EnemyCharacter.scal;
 		}
-		if(num2 > 16f * EnemyCharacter.scal)
+		if(doty > 16f * EnemyCharacter.scal)
 		{
-			num2 = 16f * EnemyCharacter.scal;
+			doty = 16f * EnemyCharacter.scal;
 		}
-		if(num2 < -16f * EnemyCharacter.scal)
+		if(doty < -16f * EnemyCharacter.scal)
 		{
-			num2 = -16f * EnemyCharacter.scal;
+			doty = -16f * EnemyCharacter.scal;
 		}
 		if((base.transform.name.Equals("FemaleZombie") && control_look.life > 0 && EnemyCharacter.hadpass == 0))
 		{
@@ -310,7 +310,7 @@ public class zombie : MonoBehaviour
 		}
 		if(this.zombienpc[0] >= 0 && control_look.life > 0 && EnemyCharacter.hadpass == 0)
 		{
-			GUI.DrawTexture(new Rect(60f * EnemyCharacter.scal - 5f * EnemyCharacter.scal + num, 80f * EnemyCharacter.scal - 5f * EnemyCharacter.scal + num2, 10f * EnemyCharacter.scal, 10f * EnemyCharacter.scal), control_look.obj, ScaleMode.ScaleToFit, true, 0f);
+			GUI.DrawTexture(new Rect(60f * EnemyCharacter.scal - 5f * EnemyCharacter.scal + dotx, 80f * EnemyCharacter.scal - 5f * EnemyCharacter.scal + doty, 10f * EnemyCharacter.scal, 10f * EnemyCharacter.scal), control_look.obj, ScaleMode.ScaleToFit, true, 0f);
 		}
 		if(control_look.life > 0 && EnemyCharacter.hadpass == 0)
 		{
